@@ -1,3 +1,6 @@
+using System.Globalization;
+using UnityEngine;
+
 public class SaveConstants
 {
     public static readonly string sensitivity = "ybnoomqq28";
@@ -172,4 +175,58 @@ public class SaveManager
     }
 
     #endregion
+}
+
+// Every value is kept in PlayerPrefs as text encrypted with StringEncryptor.
+public class SaveHelper
+{
+    public static void SaveInt(string key, int value)
+    {
+        Save(key, value.ToString(CultureInfo.InvariantCulture));
+    }
+
+    public static void SaveFloat(string key, float value)
+    {
+        Save(key, value.ToString(CultureInfo.InvariantCulture));
+    }
+
+    public static void SaveBool(string key, bool value)
+    {
+        Save(key, value.ToString());
+    }
+
+    public static int LoadInt(string key, int defaultValue)
+    {
+        return PlayerPrefs.HasKey(key) ? int.Parse(Load(key), CultureInfo.InvariantCulture) : defaultValue;
+    }
+
+    public static float LoadFloat(string key, float defaultValue)
+    {
+        return PlayerPrefs.HasKey(key) ? float.Parse(Load(key), CultureInfo.InvariantCulture) : defaultValue;
+    }
+
+    public static bool LoadBool(string key, bool defaultValue)
+    {
+        return PlayerPrefs.HasKey(key) ? bool.Parse(Load(key)) : defaultValue;
+    }
+
+    public static void DeleteAllKeys()
+    {
+        PlayerPrefs.DeleteAll();
+    }
+
+    public static void WriteToDisc()
+    {
+        PlayerPrefs.Save();
+    }
+
+    private static void Save(string key, string value)
+    {
+        PlayerPrefs.SetString(key, StringEncryptor.EncryptStr(value));
+    }
+
+    private static string Load(string key)
+    {
+        return StringEncryptor.DecryptStr(PlayerPrefs.GetString(key));
+    }
 }
