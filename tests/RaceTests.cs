@@ -13,11 +13,14 @@ public class RaceTests
 {
     public static AudioSource Source(string name) => (AudioSource)typeof(AudioManager).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 
-    // A new game with what save puts in it, started on the level and run to just after GO!.
+    // A new run of the game with what save puts in it, started on the level and run to just after GO!.
     private static void Play(int level, Action save = null, string wait = "wait 4")
     {
         SaveManager.ResetGameData();
         save?.Invoke();
+        Globals.totalCoins = 0;
+        Array.Clear(Globals.levelStars);
+        Array.Clear(Globals.levelBestTimes);
         Time.timeScale = 1f;
         Program.Start(level);
         Run(wait);
