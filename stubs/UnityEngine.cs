@@ -156,7 +156,7 @@ namespace UnityEngine
             return Engine.objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
         }
 
-        public static void DontDestroyOnLoad(Object target) => (target as GameObject ?? ((Component)target).gameObject).kept = true;
+        public static void DontDestroyOnLoad(Object target) => ((GameObject)target).kept = true;
     }
 
     public sealed class GameObject : Object
